@@ -1,0 +1,7 @@
+public enum UM_WP8AdEngineOprions
+{
+	/// <summary>
+	/// GoogleMobileAd is the only member, with value 0.
+	/// </summary>
+	GoogleMobileAd
+}
