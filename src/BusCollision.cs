@@ -55,6 +55,7 @@ public class BusCollision : MonoBehaviour
 
         // Upper bound is exclusive, so stops 0 to 19 match parking tags "0" to "19".
         assignPosition = Random.Range(0, 20);
+        tempRand = assignPosition;
 
         // count tracks the array index so the icon at the same index matches each parking slot.
         int count = 0;
