@@ -57,6 +57,7 @@ public class FuelController : MonoBehaviour
         {
             imageToToggle.enabled = true;
             CancelInvoke();
+            isBlinking = false;
         }
     }
     public void StartBlink()

@@ -15,17 +15,17 @@ public class OpenUrl : MonoBehaviour
 
     }
     /// <summary>
-    /// Mute stores 0 and UnMute stores 1; MuteAudio disables audio when the value is 1.
+    /// Mute stores 1 and UnMute stores 0; MuteAudio disables audio when the value is 1.
     /// </summary>
     public void Mute()
     {
-        PlayerPrefs.SetInt("Mute", 0);
+        PlayerPrefs.SetInt("Mute", 1);
 
     }
     public void UnMute()
     {
 
-        PlayerPrefs.SetInt("Mute", 1);
+        PlayerPrefs.SetInt("Mute", 0);
 
     }
     public void Rate()

@@ -159,6 +159,30 @@ public class DriveTests : Play
     }
 
     [Fact]
+    public void TheGaugeBlinksUnderThirtyPercentAgainAfterARefuel()
+    {
+        ToDrive(1000);
+        for (int refuel = 0; refuel < 2; refuel++)
+        {
+            Do("speed 20", "wait 141");
+            Assert.True(Blinks());
+            Do("enter PetrolPump Bus");
+            Assert.False(Blinks());
+        }
+    }
+
+    static bool Blinks()
+    {
+        HashSet<bool> seen = new HashSet<bool>();
+        for (int frame = 0; frame < 80; frame++)
+        {
+            Do("wait 0.025");
+            seen.Add(Get<Image>("FuelGauge").enabled);
+        }
+        return seen.Count == 2;
+    }
+
+    [Fact]
     public void PauseStopsTimeTimerMusicAndEngineAndResumeUndoesIt()
     {
         ToDrive();

@@ -38,6 +38,16 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void MuteSilencesTheNextSceneAndUnMuteBringsTheSoundBack()
+    {
+        Do("click Settings", "click Mute", "click OptionBack", "click Startt");
+        Assert.Equal(1, PlayerPrefs.GetInt("Mute"));
+        Assert.False(Get<AudioListener>("Camera").enabled);
+        Do("click Back", "click Settings", "click UnMute", "click OptionBack", "click Startt");
+        Assert.True(Get<AudioListener>("Camera").enabled);
+    }
+
+    [Fact]
     public void TiltFlipsIsStoredAndSetsTheCarControllerInTheDrive()
     {
         Do("click Settings", "click Tilt");
