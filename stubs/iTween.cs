@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum LoopType { none, pingPong }
+    public enum LoopType { pingPong }
     public enum EaseType { linear, easeOutBack }
 
     Hashtable args;
