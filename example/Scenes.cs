@@ -194,9 +194,9 @@ public static class Scenes
         boarding.normalAudiance = dropped.transform;
         boarding.entryPoint = Make("EntryPoint", bus, x: 2).transform;
         boarding.bus = bus.transform;
-        GameObject cashPopup = Make("CashPopup");
-        cashPopup.AddComponent<textFadeOut>().cashDisplay = Label("CashDisplay", cashPopup);
-        Scenes.Named("CashDisplay").SetActive(false);
+        textFadeOut cashPopup = Make("CashPopup").AddComponent<textFadeOut>();
+        cashPopup.cashDisplay = Label("CashDisplay", cashPopup.gameObject);
+        cashPopup.cashDisplay.gameObject.SetActive(false);
 
         TimerCalculation timer = Make("Timer").AddComponent<TimerCalculation>();
         timer.timerLable = Label("Time");
