@@ -115,8 +115,8 @@ public class BusCollision : MonoBehaviour
             RCCMobileButtons.agent.leftButton.GetComponent<Image>().raycastTarget = false;
             RCCMobileButtons.agent.rightButton.GetComponent<Image>().raycastTarget = false;
             RCCMobileButtons.agent.handbrakeButton.GetComponent<Image>().raycastTarget = false;
-            // Controls come back only once all six passengers are aboard; the counter is reset for
-            // the next stop.
+            // Controls come back only once all six passengers are aboard; the counter is reset and
+            // six passengers are spawned at the newly assigned stop for the next boarding.
             if (AudianceColliedBus.agent.presentPassengerInBus == 6) 
             {
                 AudianceColliedBus.agent.presentPassengerInBus = 0;
@@ -131,6 +131,19 @@ public class BusCollision : MonoBehaviour
                 RCCMobileButtons.agent.rightButton.GetComponent<Image>().raycastTarget = true;
                 RCCMobileButtons.agent.handbrakeButton.GetComponent<Image>().raycastTarget = true;
                 startTimeToAllPsngrFg = 0;
+                for (int i = 0; i <= 5; i++)
+                {
+                    foreach (Transform child1 in manSpwanPoints)
+                    {
+                        if (child1.tag == "point" + assignPosition + i)
+                        {
+                            man[i] = Instantiate(audiancePrefeb, child1.position, Quaternion.identity) as Transform;
+                            man[i].rotation = child1.rotation;
+                            man[i].tag = "" + -1;
+                            man[i].FindChild("Audiencee").GetComponent<SkinnedMeshRenderer>().material.mainTexture = texturee[i];
+                        }
+                    }
+                }
             }
         }
     }

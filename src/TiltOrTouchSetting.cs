@@ -24,6 +24,7 @@ public class TiltOrTouchSetting : MonoBehaviour
         // On the menu there is no car controller, so Controller stays null and tiltOnOff skips it.
         if (!mainmenu)
             Controller = GetComponent<RCCCarControllerV2>();
+        tilt = PlayerPrefs.GetInt("tilt") == 1;
        
         tiltOnOff();
        

@@ -49,6 +49,7 @@ public class replayGame : MonoBehaviour
 
     public void GamePause()
     {
+		TimerCalculation.timeCalculationAgent.pauseButton.interactable = false;
 		// Same slide-in maths as the menu settings panel. pause() runs from iTween's oncomplete,
 		// by name, on this object.
 		targetPosition = new Vector3(PausePopUp.gameObject.transform.position.x, ((PausePopUp.gameObject.transform.position.y)/2)-192,(0));
@@ -84,6 +85,7 @@ public class replayGame : MonoBehaviour
         TimerCalculation.timeCalculationAgent.controlSecond = 0;
         RCCCarControllerV2.agent.engineSound.Play();
         pauseSceneFinal.SetActive(false);
+		PausePopUp.gameObject.transform.position = actualPosition;
 		TimerCalculation.timeCalculationAgent.pauseButton.interactable = true;
     }
 
@@ -100,6 +102,7 @@ public class replayGame : MonoBehaviour
         controlMusic.Play();
         TimerCalculation.timeCalculationAgent.controlSecond = 0;
         RCCCarControllerV2.agent.engineSound.Play();
+		PausePopUp.gameObject.transform.position = actualPosition;
 		disablePauseBtn ();
 
     }

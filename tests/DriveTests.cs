@@ -74,7 +74,7 @@ public class DriveTests : Play
     {
         ToDrive();
         Arrive();
-        Transform[] waiting = BusCollision.busCollisionAgent.man;
+        Transform[] waiting = (Transform[])BusCollision.busCollisionAgent.man.Clone();
         Vector3 before = waiting[0].position;
         Do("click AllowPassenger", "wait 1");
         Assert.NotEqual(before, waiting[0].position);
@@ -84,6 +84,8 @@ public class DriveTests : Play
         Assert.True(Get<Button>("Gas").interactable);
 
         int stop = Stop;
+        Transform[] next = (Transform[])BusCollision.busCollisionAgent.man.Clone();
+        Assert.All(Enumerable.Range(0, 6), i => Assert.Equal(Find("point" + stop + i).transform.position, next[i].position));
         Arrive();
         Do("click AllowPassenger", "wait 1.5");
         Assert.Equal("+20", Get<Text>("CashDisplay").text);
@@ -96,6 +98,9 @@ public class DriveTests : Play
         GameObject dropped = Find("DropPassenger(Clone)");
         Do("enter Destroyer" + stop + " DropPassenger(Clone)");
         Assert.True(dropped == null);
+        for (int i = 0; i < 6; i++) Do("enter Audience(Clone) Bus");
+        Assert.DoesNotContain(next, passenger => passenger.gameObject.activeSelf);
+        Assert.True(Get<Button>("Gas").interactable);
     }
 
     [Fact]
@@ -190,6 +195,7 @@ public class DriveTests : Play
         Assert.False(Active("PauseScene"));
         Do("wait 1");
         Assert.True(Active("PauseScene"));
+        Vector3 shown = Find("PausePopUp").transform.position;
         Assert.Equal(0, Time.timeScale);
         Assert.False(Get<AudioSource>("Music").isPlaying);
         Assert.False(Get<AudioSource>("Bus").isPlaying);
@@ -202,6 +208,8 @@ public class DriveTests : Play
         Assert.True(Get<AudioSource>("Bus").isPlaying);
         Assert.False(Active("PauseScene"));
         Assert.True(Get<Button>("Pause").interactable);
+        Do("click Pause", "wait 1");
+        Assert.Equal(shown, Find("PausePopUp").transform.position);
     }
 
     [Fact]
@@ -212,7 +220,9 @@ public class DriveTests : Play
         Assert.Equal(1, Time.timeScale);
         Assert.True(Get<Button>("Pause").interactable);
         Assert.True(Get<AudioSource>("Music").isPlaying);
-        Do("enter PetrolPump Bus", "click Pause", "wait 1", "click Replay");
+        Do("enter PetrolPump Bus", "click Pause", "wait 1");
+        Assert.Equal(208, Find("PausePopUp").transform.position.y);
+        Do("click Replay");
         Assert.Equal(200, PlayerPrefs.GetInt("Cash"));
         Assert.Equal(1, Time.timeScale);
         Do("enter PetrolPump Bus", "click Pause", "wait 1", "click MainMenu");
