@@ -89,7 +89,7 @@ public class replayGame : MonoBehaviour
 		TimerCalculation.timeCalculationAgent.pauseButton.interactable = true;
     }
 
-	void disablePauseBtn()
+	void enablePauseBtn()
 	{
 		TimerCalculation.timeCalculationAgent.pauseButton.interactable = true;
 	}
@@ -103,7 +103,7 @@ public class replayGame : MonoBehaviour
         TimerCalculation.timeCalculationAgent.controlSecond = 0;
         RCCCarControllerV2.agent.engineSound.Play();
 		PausePopUp.gameObject.transform.position = actualPosition;
-		disablePauseBtn ();
+		enablePauseBtn ();
 
     }
     public void closeWhenGameOver()
