@@ -7,8 +7,8 @@ using UnityEngine;
 public class rotatecar : MonoBehaviour
 {
     public Vector3 currentPoint;
-    float currentPointX;
-    float prevPointX;
+    float pressPointX;
+    float releasePointX;
 
     float rotationValue;
     void Start()
@@ -18,21 +18,21 @@ public class rotatecar : MonoBehaviour
 
     void Update()
     {
-        transform.Rotate(0, rotationValue * Time.deltaTime * 1, 0);
+        transform.Rotate(0, rotationValue * Time.deltaTime, 0);
         if (Input.GetMouseButtonDown(0))
         {
 
-            currentPointX = Input.mousePosition.x;
+            pressPointX = Input.mousePosition.x;
 
 
         }
         if (Input.GetMouseButtonUp(0))
         {
 
-            prevPointX = Input.mousePosition.x;
+            releasePointX = Input.mousePosition.x;
 
             // Press x minus release x, so dragging left gives a positive speed.
-            rotationValue = (currentPointX - prevPointX);
+            rotationValue = (pressPointX - releasePointX);
 
         }
 
