@@ -37,9 +37,7 @@ public class TiltOrTouchSetting : MonoBehaviour
 
     public void UiTItlt()
     {
-        bool a = true;
-        // XOR with true flips the flag.
-        tilt ^= a;
+        tilt = !tilt;
         if (tilt)
 
         {
