@@ -23,8 +23,7 @@ public class LoadGui : MonoBehaviour
         }
         else
         {
-            RawImage ri = GetComponent<RawImage>();
-            ri.texture = www.texture;
+            GetComponent<RawImage>().texture = www.texture;
 
         }
     }
