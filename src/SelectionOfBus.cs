@@ -33,10 +33,10 @@ public class SelectionOfBus : MonoBehaviour {
     Vector3 busPosition1;
     Vector3 busPosition2;
     /// <summary>
-    /// disabPrevBtn and disbNextBtn are only reset in Start.
+    /// disablePrevBtn and disableNextBtn are only reset in Start.
     /// </summary>
-    int disabPrevBtn = 0;
-    int disbNextBtn = 0;
+    int disablePrevBtn = 0;
+    int disableNextBtn = 0;
 
     int fg1 = 0;
     int fg2 = 0;
@@ -66,8 +66,8 @@ public class SelectionOfBus : MonoBehaviour {
         agent = this;
         loadingScene.gameObject.SetActive(false);
         CurrentBus = 0;
-        disabPrevBtn = 0;
-        disbNextBtn = 0;
+        disablePrevBtn = 0;
+        disableNextBtn = 0;
         busPosition1 = new Vector3(20, -5f, -10f);
         busPosition2 = new Vector3(20, -3.2f, -10f);
     }
