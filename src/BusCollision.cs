@@ -83,7 +83,7 @@ public class BusCollision : MonoBehaviour
                             man[i].rotation = child1.rotation;
                             // Tag "-1" marks a passenger as not yet called, so ButtonWork leaves
                             // it standing until AllowPassenger retags it.
-                            man[i].tag = "" + -1;
+                            man[i].tag = "-1";
                             // Passenger i takes texture i, so texturee needs at least six entries.
                             man[i].FindChild("Audiencee").GetComponent<SkinnedMeshRenderer>().material.mainTexture = texturee[i];
 
@@ -139,7 +139,7 @@ public class BusCollision : MonoBehaviour
                         {
                             man[i] = Instantiate(audiancePrefeb, child1.position, Quaternion.identity) as Transform;
                             man[i].rotation = child1.rotation;
-                            man[i].tag = "" + -1;
+                            man[i].tag = "-1";
                             man[i].FindChild("Audiencee").GetComponent<SkinnedMeshRenderer>().material.mainTexture = texturee[i];
                         }
                     }
